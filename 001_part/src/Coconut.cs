@@ -1,0 +1,22 @@
+public class Coconut : UnityEngine.MonoBehaviour
+{
+    public float rotateSpeed = 2;
+    public float moveSpeed = 0.05f;
+
+    /// <summary>
+    /// Moves left by moveSpeed per physics step, only while the game runs and the player is alive.
+    /// </summary>
+    public void FixedUpdate()
+    {
+        bool isTrue = true;
+        if (GlobalVar.globalVar.gameIsRunning == isTrue && GlobalVar.globalVar.notDead == false)
+        {
+            transform.Rotate(0, 0, rotateSpeed);
+            UnityEngine.Vector3 toPosition = transform.position;
+            // At a 0.02 s fixed step, 0.05 per step is 2.5 units per second.
+            var tempX = toPosition.x - moveSpeed;
+            toPosition.x = tempX;
+            transform.position = toPosition;
+        }
+    }
+}

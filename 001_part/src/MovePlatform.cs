@@ -1,0 +1,85 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MovePlatform : MonoBehaviour
+{
+    public bool moveHoriz;
+    public bool moveVert;
+    public float horizMax;
+    public float horizMin;
+    public float vertMin;
+    public float vertMax;
+    public float moveHorizSpeed;
+    public float moveVertSpeed;
+    public float moveHorizDirect;
+    public float moveVertDirect;
+    public float horizStartPos;
+    public float vertStartPos;
+    
+    public MovePlatform()
+    {
+        horizMax = 5;
+        horizMin = -5;
+        vertMin = 5;
+        vertMax = -5;
+        moveHorizSpeed = 0.1f;
+        moveVertSpeed = 0.04f;
+        moveHorizDirect = 1;
+        moveVertDirect = 1;
+    }
+    
+    public virtual void Start()
+    {
+        horizStartPos = transform.position.x;
+        vertStartPos = transform.position.y;
+    }
+    
+    public virtual void Update()
+    {
+        bool trueVar = true;
+        if(GlobalVar.globalVar.gameIsRunning == trueVar && !GlobalVar.globalVar.pauseGame)
+        {
+            if(moveHoriz == trueVar)
+            {
+                // The platform reverses when it passes either edge of the range around its start
+                // position; with the defaults it moves 0.1 units per frame between start-5 and
+                // start+5.
+                if(!(transform.position.x >= horizStartPos + horizMin))
+                {
+                    // Step size is per frame, not scaled by deltaTime, so speed follows frame
+                    // rate.
+                    moveHorizDirect = 0 + moveHorizSpeed;
+                }
+                if(!(transform.position.x <= horizStartPos + horizMax))
+                {
+                    moveHorizDirect = 0 - moveHorizSpeed;
+                }
+                float xx = transform.position.x + this.moveHorizDirect;
+                Vector3 pos1 = transform.position;
+                float _pos1x = xx;
+                pos1.x = _pos1x;
+                Vector3 _pos1 = pos1;
+                transform.position = _pos1;
+            }
+            if(moveVert == trueVar)
+            {
+                // Default vertMin is 5 and vertMax -5, the reverse of the horizontal pair, so both
+                // checks can fire in one frame and the later one wins, giving a downward step.
+                if(!(transform.position.y >= vertStartPos + vertMin))
+                {
+                    moveVertDirect = 0 + moveVertSpeed;
+                }
+                if(!(transform.position.y <= vertStartPos + vertMax))
+                {
+                    moveVertDirect = 0 - moveVertSpeed;
+                }
+                float yy = transform.position.y + this.moveVertDirect;
+                Vector3 pos = transform.position;
+                float _posy = yy;
+                pos.y = _posy;
+                Vector3 _pos = pos;
+                transform.position = _pos;
+            }
+        }
+    }
+}
