@@ -248,7 +248,7 @@ public class InGameGUI : MonoBehaviour
                 GUI.Box(new Rect(coinPos.x,coinPos.y,coinSize.x,coinSize.y),GlobalVar.globalVar.guiCoin,customGuiStyle);
                 GUI.Box(new Rect(gemPos.x,gemPos.y,gemSize.x,gemSize.y),GlobalVar.globalVar.guiGem,customGuiStyle);
                 // coinsCount and gemsCount step up by one per frame toward the collected totals,
-                // but the boxes below show the collected totals directly.
+                // and the boxes below show them counting up.
                 if(!(coinsCount >= GlobalVar.globalVar.coinsCollected))
                 {
                     coinsCount += 1;
@@ -257,8 +257,8 @@ public class InGameGUI : MonoBehaviour
                 {
                     gemsCount += 1;
                 }
-                GUI.Box(new Rect(coinPos.x + spacerX,coinPos.y + spacerY,coinSize.x,coinSize.y),GlobalVar.globalVar.coinsCollected.ToString(),customGuiStyle);
-                GUI.Box(new Rect(gemPos.x + gemSpacerX,gemPos.y + gemSpacerY,gemSize.x,gemSize.y),GlobalVar.globalVar.gemsCollected.ToString(),customGuiStyle);
+                GUI.Box(new Rect(coinPos.x + spacerX,coinPos.y + spacerY,coinSize.x,coinSize.y),coinsCount.ToString(),customGuiStyle);
+                GUI.Box(new Rect(gemPos.x + gemSpacerX,gemPos.y + gemSpacerY,gemSize.x,gemSize.y),gemsCount.ToString(),customGuiStyle);
                 GUI.Box(new Rect(levelCompScorePos.x,levelCompScorePos.y,levelCompScoreSize.x,levelCompScoreSize.y),"Score: " + GlobalVar.globalVar.gameScore,customGuiStyle);
                 // The three star bands are under 1.25 for one star, 1.25 to 1.9 inclusive for two,
                 // and above 1.9 for three, so exactly one branch runs each frame.

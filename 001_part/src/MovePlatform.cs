@@ -20,8 +20,8 @@ public class MovePlatform : MonoBehaviour
     {
         horizMax = 5;
         horizMin = -5;
-        vertMin = 5;
-        vertMax = -5;
+        vertMin = -5;
+        vertMax = 5;
         moveHorizSpeed = 0.1f;
         moveVertSpeed = 0.04f;
         moveHorizDirect = 1;
@@ -63,8 +63,8 @@ public class MovePlatform : MonoBehaviour
             }
             if(moveVert == trueVar)
             {
-                // Default vertMin is 5 and vertMax -5, the reverse of the horizontal pair, so both
-                // checks can fire in one frame and the later one wins, giving a downward step.
+                // As horizontally, the platform reverses past either edge of the range around its
+                // start position, between start-5 and start+5 with the defaults.
                 if(!(transform.position.y >= vertStartPos + vertMin))
                 {
                     moveVertDirect = 0 + moveVertSpeed;

@@ -12,10 +12,10 @@ public class MoveSnake : MonoBehaviour
 	public float moveHorizSpeed = 0.01f;	//speed of the snake
 	public float horizMax = 5;		//maximum distance to move
 	/// <summary>
-	/// Bounds are offsets from the start x, so with horizMin 5 the snake starts below its lower
-	/// bound and turns right on its first step.
+	/// Bounds are offsets from the start x, so with horizMin 0 and horizMax 5 the snake patrols
+	/// from its start to 5 units right of it.
 	/// </summary>
-	public float horizMin = 5;
+	public float horizMin = 0;
 	public float horizStartPos = 0;	//starting position of the snake
 	public float moveHorizDirect = 1;		//direction being moved (from -speed to +speed)
 	private float spawnTime = 0;
