@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -63,8 +64,17 @@ static class Play
         Frames(160);
     }
 
+    /// <summary>A PlayerPrefs file holding what an earlier run saved.</summary>
+    public static string Prefs(params string[] lines)
+    {
+        var path = Path.GetTempFileName();
+        File.WriteAllLines(path, lines);
+        return path;
+    }
+
     public const float NewGameX = 700, NewGameY = 340, OptionsX = 800, OptionsY = 550, LevelSelectX = 500, LevelSelectY = 540;
     public const float OkX = 1150, OkY = 720, YesX = 710, YesY = 460, NoX = 560, NoY = 460;
+    public const float InGameYesX = 900, InGameYesY = 530, InGameNoX = 420, InGameNoY = 530;
 
     /// <summary>New Game from the main menu, then the countdown until the game runs.</summary>
     public static void NewGame(string prefs = null)
@@ -74,10 +84,28 @@ static class Play
         Until(() => G.gameIsRunning);
     }
 
-    /// <summary>Holds space when the named object is that far ahead of the player.</summary>
+    /// <summary>Holds space when an object of that name, below y 5, is that far ahead of the player.</summary>
     public static void JumpAt(string name, float ahead)
     {
-        Until(() => X(name) - X("Player") <= ahead);
+        Until(() => Engine.Live.Any(o => o.name == name && o.transform.position.y < 5
+            && o.transform.position.x > X("Player") && o.transform.position.x - X("Player") <= ahead));
         Key("space");
+    }
+
+    /// <summary>
+    /// The route through a level: jumps for as many of the two high gems as asked, throws an axe
+    /// at the snake, jumps the barrel, runs off the moving platform, jumps the rolling coconut.
+    /// </summary>
+    public static void RunLevel(int gems)
+    {
+        if (gems > 0) JumpAt("Gem", 2.8f);
+        Until(() => X("Snake") - X("Player") < 9);
+        Tap("Snake");
+        if (gems > 1) JumpAt("Gem", 2.8f);
+        JumpAt("Barrel", 3.7f);
+        Until(() => Find("Player").transform.parent != null);
+        Key("right");
+        JumpAt("Coconut(Clone)", 3.7f);
+        Until(() => G.levelComplete);
     }
 }

@@ -49,7 +49,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (var o in all) o.destroyed = true;
+            foreach (var o in all.ToList()) Kill(o);
             all.Clear(); scenes.Clear(); destroyQueue.Clear(); waits.Clear(); touching.Clear();
             held.Clear(); heldBefore.Clear(); touches.Clear(); gui.Clear(); log.Clear();
             frame = 0; pendingScene = -1; click = null; tapped = null; QuitRequested = false;
