@@ -78,14 +78,8 @@ namespace UnityEngine
     {
         internal bool hasAwoken, hasStarted;
         public void Invoke(string methodName, float time) => Engine.waits.Add(new Engine.Wait { owner = this, method = methodName, due = Time.time + time });
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            Engine.Resume(new Engine.Wait { owner = this, routine = routine });
-            return null;
-        }
+        public void StartCoroutine(IEnumerator routine) => Engine.Resume(new Engine.Wait { owner = this, routine = routine });
     }
-
-    public class Coroutine { }
 
     public class Transform : Component
     {
