@@ -95,7 +95,7 @@ public static class Scenes
         man.tag = "PlayerMan";
         Box(man, true);
 
-        var camera = Make("Main Camera", 0, 4.1f);
+        var camera = Make("Main Camera", 0, 0);
         camera.tag = "MainCamera";
         camera.transform.position = new Vector3(0, 4.1f, -10);
         Add<Camera>(camera);
