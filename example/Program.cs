@@ -34,9 +34,10 @@ public static class Program
                 break;
             case "tap":
             case "swipe":
+                int end = words[0] == "swipe" ? 3 : 1;
                 Engine.Touch(TouchPhase.Began, Arg(1), Arg(2));
                 Frames(1);
-                Engine.Touch(TouchPhase.Ended, Arg(words.Length > 3 ? 3 : 1), Arg(words.Length > 3 ? 4 : 2));
+                Engine.Touch(TouchPhase.Ended, Arg(end), Arg(end + 1));
                 Frames(1);
                 break;
             case "tapon":

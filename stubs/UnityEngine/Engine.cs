@@ -68,7 +68,7 @@ namespace UnityEngine
                 scene.build();
                 log.Add("load " + scene.name);
             }
-            foreach (var b in Behaviours().Where(b => !b.hasAwoken)) { b.hasAwoken = true; Send(b, "Awake"); }
+            Wake(Behaviours());
             foreach (var b in Behaviours().Where(b => !b.hasStarted && b.enabled)) { b.hasStarted = true; Send(b, "Start"); }
             Each("FixedUpdate");
             Contacts();
@@ -116,16 +116,20 @@ namespace UnityEngine
 
         internal static void AwakeAll(GameObject root)
         {
-            foreach (var b in root.components.OfType<MonoBehaviour>().Where(b => !b.hasAwoken)) { b.hasAwoken = true; Send(b, "Awake"); }
+            Wake(root.components.OfType<MonoBehaviour>().ToList());
             foreach (var child in root.transform.children.ToList()) AwakeAll(child.gameObject);
+        }
+
+        static void Wake(List<MonoBehaviour> behaviours)
+        {
+            foreach (var b in behaviours.Where(b => !b.hasAwoken)) { b.hasAwoken = true; Send(b, "Awake"); }
         }
 
         static List<MonoBehaviour> Behaviours() => Live.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
         static void Each(string method)
         {
-            foreach (var b in Behaviours().Where(b => b.hasStarted && b.enabled))
-                if (b.gameObject.InScene) Send(b, method);
+            foreach (var b in Behaviours().Where(b => b.hasStarted)) Send(b, method);
         }
 
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -160,7 +164,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    if (a.gameObject == b.gameObject || !a.gameObject.InScene || !b.gameObject.InScene) continue;
+                    if (a.gameObject == b.gameObject) continue;
                     bool trigger = a.isTrigger || b.isTrigger, was = touching.Contains((a, b)), now = Overlap(a, b);
                     if (now && !was)
                     {
