@@ -71,6 +71,11 @@ public class LevelTests
         Key("right");
         Frames(10);
         Assert.True(X("Player") > stopped + 0.5f);
+        var input = Find("Player").GetComponent<SimpleCharacterInput>();
+        Key("up");
+        Assert.Equal(1, input.y);
+        Frames(1);
+        Assert.Equal(0, input.y);
         float top = 0;
         for (int i = 0; i < 50; i++)
         {

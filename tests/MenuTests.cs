@@ -134,6 +134,11 @@ public class MenuTests
         Frames(1);
         Assert.Equal("load Level2", Engine.Log.Last());
         Assert.Equal(2, G.gameLevel);
+
+        Menu(Prefs("0JunglelevelNo=1", "0JunglelevelStars=2", "0JunglelevelUnlocked=1",
+            "1JunglelevelNo=2", "1JunglelevelStars=1", "1JunglelevelUnlocked=0"));
+        Click(LevelSelectX, LevelSelectY);
+        Assert.Equal(8, Locked());
     }
 
     [Fact]

@@ -27,7 +27,7 @@ public class CheckScores : UnityEngine.MonoBehaviour
         UnityEngine.PlayerPrefs.SetInt(adjustedLevel + "JunglelevelNo", GlobalVar.globalVar.gameLevel);
         // Keys are prefixed by the zero-based index, e.g. level 1 gives "0JunglelevelScore".
         UnityEngine.PlayerPrefs.SetInt(adjustedLevel + "JunglelevelScore", GlobalVar.globalVar.gameScore);
-        UnityEngine.PlayerPrefs.SetInt(adjustedLevel + "JunglelevelStars", GlobalVar.globalVar.levelStars);
+        UnityEngine.PlayerPrefs.SetInt(adjustedLevel + "JunglelevelStars", (int)GlobalVar.globalVar.levelsClass[adjustedLevel].levelStars);
         // The unlock bool is stored as 0 or 1.
         UnityEngine.PlayerPrefs.SetInt(adjustedLevel + "JunglelevelUnlocked", System.Convert.ToInt32(GlobalVar.globalVar.levelsClass[adjustedLevel].levelUnlocked));
 

@@ -14,7 +14,7 @@ public class DestroyPrefabTimer : UnityEngine.MonoBehaviour
         destroyPrefab = destroyPrefabMax;
         startpos = transform.position;
         // The target is computed once here, so camera movement after Start does not change it.
-        flytoo = UnityEngine.Camera.main.ViewportToScreenPoint(new UnityEngine.Vector3(-10f, 10f, 0f));
+        flytoo = UnityEngine.Camera.main.ViewportToWorldPoint(new UnityEngine.Vector3(-10f, 10f, 0f));
     }
 
     public void Update()

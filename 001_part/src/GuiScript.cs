@@ -353,9 +353,8 @@ public class GuiScript : MonoBehaviour {
 				{
 					GlobalVar.globalVar.gameScore = 0;
 					GlobalVar.globalVar.miniTimer = 0;
-					// Level numbers in this row are hard-coded as k+6, which matches only when
-					// guiLevelsPerRow is 5.
-					GlobalVar.globalVar.gameLevel = k+6;
+					// Level numbers in this row follow on from the first row.
+					GlobalVar.globalVar.gameLevel = k+guiLevelsPerRow+1;
 					GlobalVar.globalVar.coinsCollected = 0;
 					GlobalVar.globalVar.gemsCollected = 0;
 					GlobalVar.globalVar.levelComplete = false;
@@ -369,22 +368,22 @@ public class GuiScript : MonoBehaviour {
 					GlobalVar.globalVar.manStop = false;
 					GlobalVar.globalVar.manJump = false;
 					GlobalVar.globalVar.doFireworks = false;	
-					Application.LoadLevel("Level"+(k+6));			
+					Application.LoadLevel("Level"+(k+guiLevelsPerRow+1));			
 				}
 				
 				/// draw stars
-				if(GlobalVar.globalVar.levelsClass[k+5].levelStars == 1) GUI.DrawTexture(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k+guiStarSpacing.x, guiLevelBoxPosR2.y+guiStarSpacing.y, guiStarSize.x, guiStarSize.y), guiLevelStar1);
-				if(GlobalVar.globalVar.levelsClass[k+5].levelStars == 2) GUI.DrawTexture(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k+guiStarSpacing.x, guiLevelBoxPosR2.y+guiStarSpacing.y, guiStarSize.x, guiStarSize.y), guiLevelStar2);
-				if(GlobalVar.globalVar.levelsClass[k+5].levelStars == 3) GUI.DrawTexture(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k+guiStarSpacing.x, guiLevelBoxPosR2.y+guiStarSpacing.y, guiStarSize.x, guiStarSize.y), guiLevelStar3);
+				if(GlobalVar.globalVar.levelsClass[k+guiLevelsPerRow].levelStars == 1) GUI.DrawTexture(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k+guiStarSpacing.x, guiLevelBoxPosR2.y+guiStarSpacing.y, guiStarSize.x, guiStarSize.y), guiLevelStar1);
+				if(GlobalVar.globalVar.levelsClass[k+guiLevelsPerRow].levelStars == 2) GUI.DrawTexture(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k+guiStarSpacing.x, guiLevelBoxPosR2.y+guiStarSpacing.y, guiStarSize.x, guiStarSize.y), guiLevelStar2);
+				if(GlobalVar.globalVar.levelsClass[k+guiLevelsPerRow].levelStars == 3) GUI.DrawTexture(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k+guiStarSpacing.x, guiLevelBoxPosR2.y+guiStarSpacing.y, guiStarSize.x, guiStarSize.y), guiLevelStar3);
 				
 				GUI.color = Color.white;
 				
 				customGuiStyle.fontSize = 12;
-				GUI.Box(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k+guiLevelScoreSpace.x, guiLevelBoxPosR2.y+guiLevelScoreSpace.y, guiLevelScoreSize.x, guiLevelScoreSize.y), "Score: "+GlobalVar.globalVar.levelsClass[k+5].levelScore.ToString(), customGuiStyle);
+				GUI.Box(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k+guiLevelScoreSpace.x, guiLevelBoxPosR2.y+guiLevelScoreSpace.y, guiLevelScoreSize.x, guiLevelScoreSize.y), "Score: "+GlobalVar.globalVar.levelsClass[k+guiLevelsPerRow].levelScore.ToString(), customGuiStyle);
 			}
-			if(GlobalVar.globalVar.levelsClass[k+5].levelUnlocked == 0) GUI.DrawTexture(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k, guiLevelBoxPosR2.y, guiLevelBoxSize.x, guiLevelBoxSize.y), guiLevelLockedBox);
+			if(GlobalVar.globalVar.levelsClass[k+guiLevelsPerRow].levelUnlocked == 0) GUI.DrawTexture(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k, guiLevelBoxPosR2.y, guiLevelBoxSize.x, guiLevelBoxSize.y), guiLevelLockedBox);
 			customGuiStyle.fontSize = 22;
-				GUI.Box(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k+guiLevelScoreSpace.x+22, guiLevelBoxPosR2.y+30, guiLevelScoreSize.x, guiLevelScoreSize.y), (k+6).ToString(), customGuiStyle);	
+				GUI.Box(new Rect(guiLevelBoxPosR2.x+guiBoxSpacing*k+guiLevelScoreSpace.x+22, guiLevelBoxPosR2.y+30, guiLevelScoreSize.x, guiLevelScoreSize.y), (k+guiLevelsPerRow+1).ToString(), customGuiStyle);	
 				
 			}
 			

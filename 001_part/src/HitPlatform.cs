@@ -20,9 +20,12 @@ public class HitPlatform : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any object leaving the trigger unparents playerM, not only the player.
+	/// The player leaving the trigger unparents playerM.
 	/// </summary>
-	void OnTriggerExit() {
-		playerM.transform.parent = null;
+	void OnTriggerExit(Collider col) {
+		if(col.gameObject.tag == "PlayerMan")
+		{
+			playerM.transform.parent = null;
+		}
 	}
 }

@@ -266,9 +266,9 @@ public class InGameGUI : MonoBehaviour
                 {
                     GUI.Box(new Rect(starsPos.x,starsPos.y,starsSize.x,starsSize.y),GlobalVar.globalVar.guiLevelOneStar,customGuiStyle);
                     GlobalVar.globalVar.levelStars = 1;
-                    // The star count is written into the current level's entry every frame while
-                    // this screen shows, not only once.
-                    GlobalVar.globalVar.levelsClass[GlobalVar.globalVar.gameLevel - 1].levelStars = GlobalVar.globalVar.levelStars;
+                    // The current level's entry keeps the better of its stars and this run's; it is
+                    // written every frame while this screen shows, not only once.
+                    GlobalVar.globalVar.levelsClass[GlobalVar.globalVar.gameLevel - 1].levelStars = Mathf.Max(GlobalVar.globalVar.levelsClass[GlobalVar.globalVar.gameLevel - 1].levelStars, GlobalVar.globalVar.levelStars);
                     // miniTimer holds the failed banner back until it reaches 3 seconds;
                     // resetVariables sets it back to zero.
                     GlobalVar.globalVar.miniTimer += Time.deltaTime;
@@ -289,7 +289,7 @@ public class InGameGUI : MonoBehaviour
                 {
                     GUI.Box(new Rect(starsPos.x,starsPos.y,starsSize.x,starsSize.y),GlobalVar.globalVar.guiLevel2Stars,customGuiStyle);
                     GlobalVar.globalVar.levelStars = 2;
-                    GlobalVar.globalVar.levelsClass[GlobalVar.globalVar.gameLevel - 1].levelStars = GlobalVar.globalVar.levelStars;
+                    GlobalVar.globalVar.levelsClass[GlobalVar.globalVar.gameLevel - 1].levelStars = Mathf.Max(GlobalVar.globalVar.levelsClass[GlobalVar.globalVar.gameLevel - 1].levelStars, GlobalVar.globalVar.levelStars);
                     // Unlocking writes levelsClass[gameLevel], the entry after the current one, so
                     // levelsClass needs one entry past the last level that can reach two or more
                     // stars.

@@ -25,6 +25,7 @@ public class SimpleCharacterInput : RaycastCharacterInput
 				if (!GlobalVar.globalVar.manStop)
 				{
 					x = 0.5f;
+					y = 0.0f;
 					movingDirection = 1;
 				}else
 				{

@@ -109,7 +109,7 @@ public class GlobalVar : MonoBehaviour {
 		if(PlayerPrefs.HasKey(level+"JunglelevelNo")){
 			globalVar.levelsClass[level].levelScore = PlayerPrefs.GetInt(level+"JunglelevelScore");
 			globalVar.levelsClass[level].levelStars = PlayerPrefs.GetInt(level+"JunglelevelStars");
-			globalVar.levelsClass[level].levelUnlocked = PlayerPrefs.GetInt(level+"JunglelevelUnlocked");
+			globalVar.levelsClass[level].levelUnlocked = Mathf.Max(globalVar.levelsClass[level].levelUnlocked, PlayerPrefs.GetInt(level+"JunglelevelUnlocked"));
 			
 			// Two or more stars unlock the next level, even if its saved unlock flag was 0.
 			if(globalVar.levelsClass[level].levelStars > 1){

@@ -38,7 +38,6 @@ namespace UnityEngine
             var c = transform.position;
             return new Vector3(c.x + (v.x - 0.5f) * 2 * HalfWidth, c.y + (v.y - 0.5f) * 2 * HalfHeight, c.z + v.z);
         }
-        public Vector3 ViewportToScreenPoint(Vector3 v) => new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
     }
 
     public class GUITexture : Behaviour
