@@ -103,7 +103,7 @@ public static class Scenes
 
         var gui = Make("GUI", 0, 0);
         Add<InGameGUI>(gui);
-        Add<DocountDown>(gui);
+        Add<DoCountDown>(gui);
         Add<CheckScores>(gui);
         Add<OnBack>(gui);
         Add<FireWorks>(Make("FireWorks", 100, 0)).fireworkPrefab = p.firework;

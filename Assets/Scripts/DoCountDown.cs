@@ -1,7 +1,7 @@
 /// <summary>
 /// Runs the 3-2-1-Go countdown before a level and then starts the game.
 /// </summary>
-public class DocountDown : UnityEngine.MonoBehaviour
+public class DoCountDown : UnityEngine.MonoBehaviour
 {
     public bool started;
     public UnityEngine.Texture countDown1;
