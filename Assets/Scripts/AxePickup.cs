@@ -7,7 +7,6 @@ public class AxePickup : UnityEngine.MonoBehaviour
 
     public void OnTriggerEnter(UnityEngine.Collider col)
     {
-        bool isTrue = true;
         if (col.gameObject.CompareTag("Player") || col.gameObject.CompareTag("Axe")){
         // Capped at 3 axes, but a pickup past the cap still scores and is destroyed.
         if (GlobalVar.globalVar.axeQty < 3)
@@ -22,7 +21,7 @@ public class AxePickup : UnityEngine.MonoBehaviour
             GlobalVar.globalVar.gameScore = GlobalVar.globalVar.gameScore + 1;
             GlobalVar.globalVar.coinsCollected = GlobalVar.globalVar.coinsCollected + 1;
 
-        if (GlobalVar.globalVar.playFX == isTrue){UnityEngine.AudioSource.PlayClipAtPoint(itemSound, myPosition);}
+        if (GlobalVar.globalVar.playFX == true){UnityEngine.AudioSource.PlayClipAtPoint(itemSound, myPosition);}
         Destroy(gameObject); }
     }
 }

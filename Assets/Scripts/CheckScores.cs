@@ -7,10 +7,9 @@ public class CheckScores : UnityEngine.MonoBehaviour
 
     public void Update()
     {
-        bool isTrue = true;
         // Polled every frame; the flag is cleared in HighScoreCheck, so the save runs once per
         // request.
-        if (GlobalVar.globalVar.checkScore == isTrue)
+        if (GlobalVar.globalVar.checkScore == true)
         {
             //save if it's a new highscore
             adjustedLevel = GlobalVar.globalVar.gameLevel - 1; //index starts at zero

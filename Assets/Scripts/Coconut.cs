@@ -8,8 +8,7 @@ public class Coconut : UnityEngine.MonoBehaviour
     /// </summary>
     public void FixedUpdate()
     {
-        bool isTrue = true;
-        if (GlobalVar.globalVar.gameIsRunning == isTrue && GlobalVar.globalVar.notDead == false)
+        if (GlobalVar.globalVar.gameIsRunning == true && GlobalVar.globalVar.notDead == false)
         {
             transform.Rotate(0, 0, rotateSpeed);
             UnityEngine.Vector3 toPosition = transform.position;

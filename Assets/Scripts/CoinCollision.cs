@@ -5,7 +5,6 @@ public class CoinCollision : UnityEngine.MonoBehaviour
 {
     public void OnTriggerEnter(UnityEngine.Collider col)
     {
-        bool isTrue = true;
         // Axes collect coins too, so both tags count.
         if (col.gameObject.CompareTag("Player") || col.gameObject.CompareTag("Axe")){
         UnityEngine.Vector3 myPosition;
@@ -17,7 +16,7 @@ public class CoinCollision : UnityEngine.MonoBehaviour
             GlobalVar.globalVar.gameScore = GlobalVar.globalVar.gameScore + 1;
             GlobalVar.globalVar.coinsCollected = GlobalVar.globalVar.coinsCollected + 1;
 
-        if (GlobalVar.globalVar.playFX == isTrue){UnityEngine.AudioSource.PlayClipAtPoint(GlobalVar.globalVar.itemList[0].itemSound, myPosition);}
+        if (GlobalVar.globalVar.playFX == true){UnityEngine.AudioSource.PlayClipAtPoint(GlobalVar.globalVar.itemList[0].itemSound, myPosition);}
         // Destroying the coin stops the same coin from scoring again.
         Destroy(gameObject); }
     }

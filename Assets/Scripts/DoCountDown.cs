@@ -13,18 +13,16 @@ public class DoCountDown : UnityEngine.MonoBehaviour
 
     public void Update()
     {
-        bool isTrue = true;
-
         // On level 3, before the player has rated, the rating prompt is requested and the
         // countdown waits while this holds.
         if (GlobalVar.globalVar.gameLevel == 3 && GlobalVar.globalVar.iRated == false
-         && GlobalVar.globalVar.showCountdown == isTrue)
+         && GlobalVar.globalVar.showCountdown == true)
         {
             GlobalVar.globalVar.tryToRate = true;
         }
         else
         {
-            if (GlobalVar.globalVar.showCountdown == isTrue)
+            if (GlobalVar.globalVar.showCountdown == true)
             {
                 // The started guard keeps Update from launching a second coroutine on the
                 // following frames.

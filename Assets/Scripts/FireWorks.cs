@@ -21,8 +21,7 @@ public class FireWorks : UnityEngine.MonoBehaviour
 
     public void Update()
     {
-        bool isTrue = true;
-        if (GlobalVar.globalVar.levelComplete == isTrue && GlobalVar.globalVar.failedLevel == false && GlobalVar.globalVar.doFireworks == isTrue)
+        if (GlobalVar.globalVar.levelComplete == true && GlobalVar.globalVar.failedLevel == false && GlobalVar.globalVar.doFireworks == true)
         {
             timer = timer + UnityEngine.Time.deltaTime;
         }else  return;
@@ -43,7 +42,7 @@ public class FireWorks : UnityEngine.MonoBehaviour
                     pos.x = pos.x + xAxis;
                     pos.y = pos.y + yAxis;
                 UnityEngine.Object.Instantiate(fireworkPrefab, pos, transform.rotation);
-                if (GlobalVar.globalVar.playFX == isTrue){UnityEngine.AudioSource.PlayClipAtPoint(fireworkFX, pos, 1.0f);}
+                if (GlobalVar.globalVar.playFX == true){UnityEngine.AudioSource.PlayClipAtPoint(fireworkFX, pos, 1.0f);}
                 pos = transform.position;//reset
             }
         }else return;

@@ -5,7 +5,6 @@ public class GemCollision : UnityEngine.MonoBehaviour
 {
     public void OnTriggerEnter(UnityEngine.Collider col)
     {
-        bool isTrue = true;
         // Only the player collects gems; axes do not.
         if (col.gameObject.CompareTag("Player")){
 
@@ -14,7 +13,7 @@ public class GemCollision : UnityEngine.MonoBehaviour
         // Shift the effect 0.5 units left of the gem's centre.
         myPosition.x = transform.position.x - 0.5f;
         // Uses the item entry at index 1, while coins use index 0.
-        if (GlobalVar.globalVar.playFX == isTrue){UnityEngine.AudioSource.PlayClipAtPoint(GlobalVar.globalVar.itemList[1].itemSound, myPosition);}
+        if (GlobalVar.globalVar.playFX == true){UnityEngine.AudioSource.PlayClipAtPoint(GlobalVar.globalVar.itemList[1].itemSound, myPosition);}
         UnityEngine.Object.Instantiate(GlobalVar.globalVar.itemList[1].itemSwapPrefab, myPosition, transform.rotation);
             GlobalVar.globalVar.gameScore = GlobalVar.globalVar.gameScore + 2;
             GlobalVar.globalVar.gemsCollected = GlobalVar.globalVar.gemsCollected + 1;

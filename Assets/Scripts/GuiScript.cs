@@ -75,8 +75,6 @@ public class GuiScript : MonoBehaviour {
 	//this is called for every frame on the screen. We use it to draw on the screen.
     public void OnGUI()
     {
-		// Every flag comparison in this method is against this local true value.
-		bool t = true;
 		GUI.backgroundColor = Color.clear;
 		
 		// Positions are authored for a 1280x800 layout and scaled per axis to the real screen,
@@ -100,7 +98,7 @@ public class GuiScript : MonoBehaviour {
 		
         // Main menu buttons ignore clicks while the quit prompt is open, because each also
         // requires quitGame to be false.
-        if (GlobalVar.globalVar.showMainMenu == t)
+        if (GlobalVar.globalVar.showMainMenu == true)
 		{
 			
 			GUI.DrawTexture(new Rect(0,0,1280,800), guiMenuBackground);
@@ -109,7 +107,7 @@ public class GuiScript : MonoBehaviour {
 			/// NEW GAME BUTTON
 			if (GUI.Button(new Rect(newGameX.x, newGameX.y, newGameY.x ,newGameY.y), guiNewGameButton, customGuiStyle) && GlobalVar.globalVar.quitGame == false)
 			{
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));
 				}
@@ -137,7 +135,7 @@ public class GuiScript : MonoBehaviour {
 			/// OPTIONS BUTTON
 			if(GUI.Button(new Rect(optionsX.x, optionsX.y, optionsY.x, optionsY.y), guiOptionsButton, customGuiStyle) && GlobalVar.globalVar.quitGame == false)
 			{
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 				}	
@@ -149,7 +147,7 @@ public class GuiScript : MonoBehaviour {
 			/// LEVEL SELECT
 			if(GUI.Button(new Rect(levelSelectX.x, levelSelectX.y, levelSelectY.x, levelSelectY.y), guiLevelSelect) && GlobalVar.globalVar.quitGame == false)
 			{
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 				}			
@@ -167,14 +165,14 @@ public class GuiScript : MonoBehaviour {
 		
 		// Only one of each on/off pair is drawn, chosen by the current flag, so both pairs share
 		// one rectangle.
-		if (GlobalVar.globalVar.showOptionsMenu == t)
+		if (GlobalVar.globalVar.showOptionsMenu == true)
 		{
 			///// OPTIONS BACKGROUND
 			GUI.DrawTexture(new Rect(0,0,1280,800), guiOptionsBack);
 			//	FX BUTTON
-			if(GlobalVar.globalVar.playFX == t && GUI.Button(new Rect(fxX.x,fxX.y,fxY.x,fxY.y), guiFxOffButton, customGuiStyle))
+			if(GlobalVar.globalVar.playFX == true && GUI.Button(new Rect(fxX.x,fxX.y,fxY.x,fxY.y), guiFxOffButton, customGuiStyle))
 			{
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 				}
@@ -188,7 +186,7 @@ public class GuiScript : MonoBehaviour {
 				// Turning effects on sets the flag before the check so the click is heard on the
 				// way in.
 				GlobalVar.globalVar.playFX = true;
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 				}
@@ -197,9 +195,9 @@ public class GuiScript : MonoBehaviour {
 			
 			
 			// 	BGM BUTTON
-			if(GlobalVar.globalVar.playBGMusic == t && GUI.Button(new Rect(backMusicX.x,backMusicX.y,backMusicY.x,backMusicY.y), guiBGMOffButton, customGuiStyle))
+			if(GlobalVar.globalVar.playBGMusic == true && GUI.Button(new Rect(backMusicX.x,backMusicX.y,backMusicY.x,backMusicY.y), guiBGMOffButton, customGuiStyle))
 			{
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 				}
@@ -209,7 +207,7 @@ public class GuiScript : MonoBehaviour {
 			if(GlobalVar.globalVar.playBGMusic == false && GUI.Button(new Rect(backMusicX.x, backMusicX.y, backMusicY.x, backMusicY.y), guiBGMOnButton, customGuiStyle))
 			{				
 				GlobalVar.globalVar.playBGMusic = true;
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 				}
@@ -222,7 +220,7 @@ public class GuiScript : MonoBehaviour {
 				// Restarts the credits scroll from its starting height each time the info screen
 				// opens.
 				infoSpriteX.y = 524;
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 				}	
@@ -231,7 +229,7 @@ public class GuiScript : MonoBehaviour {
 			}
 			if(GUI.Button(new Rect(oKX.x, oKX.y, oKY.x, oKY.y), GlobalVar.globalVar.guiYesButton))
 			{
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 				}				
@@ -245,17 +243,17 @@ public class GuiScript : MonoBehaviour {
 		
 		// While quitGame is set, the prompt is drawn only over the main menu; on the options or
 		// level-select screens the request instead returns to the main menu and clears itself.
-		if (GlobalVar.globalVar.quitGame == t)
+		if (GlobalVar.globalVar.quitGame == true)
 		{
 			
-			if (GlobalVar.globalVar.showMainMenu == t)
+			if (GlobalVar.globalVar.showMainMenu == true)
 			{
 				GUI.color = Color.white;
 				GUI.Box(new Rect(quitPos.x, quitPos.y, quitSize.x,quitSize.y), GlobalVar.globalVar.guiAskToQuit, customGuiStyle);
 
 				if(GUI.Button(quitYes, GlobalVar.globalVar.guiYesButton))
 				{
-					if (GlobalVar.globalVar.playFX == t)
+					if (GlobalVar.globalVar.playFX == true)
 					{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 					}							
@@ -263,20 +261,20 @@ public class GuiScript : MonoBehaviour {
 				}
 				if(GUI.Button(quitNo, GlobalVar.globalVar.guiNoButton))
 				{
-					if (GlobalVar.globalVar.playFX == t)
+					if (GlobalVar.globalVar.playFX == true)
 					{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 					}
 					GlobalVar.globalVar.quitGame = false;
 				}
 			}
-			if (GlobalVar.globalVar.showOptionsMenu == t)
+			if (GlobalVar.globalVar.showOptionsMenu == true)
 			{
 				GlobalVar.globalVar.quitGame = false;
 				GlobalVar.globalVar.showMainMenu = true;
 				GlobalVar.globalVar.showOptionsMenu = false;
 			}
-			if (GlobalVar.globalVar.showLevelSelect == t)
+			if (GlobalVar.globalVar.showLevelSelect == true)
 			{
 				GlobalVar.globalVar.showLevelSelect = false;
 				GlobalVar.globalVar.showMainMenu = true;
@@ -286,7 +284,7 @@ public class GuiScript : MonoBehaviour {
 		
 		// Levels are shown in two rows of guiLevelsPerRow; levelsClass must hold at least twice
 		// that many entries or indexing past the end throws.
-		if (GlobalVar.globalVar.showLevelSelect == t)
+		if (GlobalVar.globalVar.showLevelSelect == true)
 		{
 		
 			GUI.DrawTexture(new Rect(0,0,1280,800), guiLevelSelectBackground);
@@ -390,7 +388,7 @@ public class GuiScript : MonoBehaviour {
 			// OK BUTTON
 			if(GUI.Button(new Rect(oKX.x, oKX.y, oKY.x, oKY.y), GlobalVar.globalVar.guiYesButton))
 			{
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 				}				
@@ -400,7 +398,7 @@ public class GuiScript : MonoBehaviour {
 			
 		}
 		
-		if (GlobalVar.globalVar.showInfo == t)
+		if (GlobalVar.globalVar.showInfo == true)
 		{
 			/// background
 			GUI.DrawTexture(new Rect(0,0,1280,800), guiInfoBack);
@@ -420,7 +418,7 @@ public class GuiScript : MonoBehaviour {
 			// OK BUTTON
 			if(GUI.Button(new Rect(oKX.x, oKX.y, oKY.x, oKY.y), GlobalVar.globalVar.guiYesButton))
 			{
-				if (GlobalVar.globalVar.playFX == t)
+				if (GlobalVar.globalVar.playFX == true)
 				{
 					AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));				
 				}				

@@ -124,7 +124,6 @@ public class InGameGUI : MonoBehaviour
     
     public virtual void OnGUI()
     {
-        bool trueVar = true;
         GUI.backgroundColor = Color.clear;
         Matrix4x4 svMat = GUI.matrix;
         // Every rectangle below is in 1280x800 design units; the saved matrix is restored at the
@@ -132,7 +131,7 @@ public class InGameGUI : MonoBehaviour
         GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
         GUI.depth = 1;
         customGuiStyle.fontSize = 30;
-        if(GlobalVar.globalVar.gameIsRunning == trueVar)
+        if(GlobalVar.globalVar.gameIsRunning == true)
         {
             GUI.color = Color.green;
             customGuiStyle.fontSize = 90;
@@ -171,7 +170,7 @@ public class InGameGUI : MonoBehaviour
             // frame, but pausing in the first block makes the second block see false... unless it
             // already ran: here the unpause branch clears the flag before the pause branch reads
             // it, so a single tap can flip it back. Order matters.
-            if(GlobalVar.globalVar.pauseGame == trueVar && GUI.Button(pauseButtonRect,GlobalVar.globalVar.guiPauseOffButton))
+            if(GlobalVar.globalVar.pauseGame == true && GUI.Button(pauseButtonRect,GlobalVar.globalVar.guiPauseOffButton))
             {
                 buttonTouch();
                 GlobalVar.globalVar.manStop = false;
@@ -184,7 +183,7 @@ public class InGameGUI : MonoBehaviour
                 GlobalVar.globalVar.pauseGame = true;
             }
         }
-        if(GlobalVar.globalVar.gameOver == trueVar && !GlobalVar.globalVar.quitGame)
+        if(GlobalVar.globalVar.gameOver == true && !GlobalVar.globalVar.quitGame)
         {
             // The game-over and level-complete screens share one timer, which nothing shown
             // resets, so later screens appear without the three-second wait.
@@ -218,7 +217,7 @@ public class InGameGUI : MonoBehaviour
                 }
             }
         }
-        if(GlobalVar.globalVar.levelComplete == trueVar)
+        if(GlobalVar.globalVar.levelComplete == true)
         {
             // Ratios are collected over level total, so a level with 20 coins and 4 gems gives
             // 15/20 + 3/4 = 1.5 for 15 coins and 3 gems. The levelsClass entry is at gameLevel -
@@ -274,7 +273,7 @@ public class InGameGUI : MonoBehaviour
                     GlobalVar.globalVar.miniTimer += Time.deltaTime;
                     // playOnceFailed keeps the failed sound to a single play even though this
                     // block repeats every frame.
-                    if(GlobalVar.globalVar.playFX == trueVar && GlobalVar.globalVar.failedLevel == trueVar && !(playOnceFailed))
+                    if(GlobalVar.globalVar.playFX == true && GlobalVar.globalVar.failedLevel == true && !playOnceFailed)
                     {
                         Vector3 soundPos = transform.position;
                         AudioSource.PlayClipAtPoint(this.failedSound,soundPos);
@@ -348,10 +347,10 @@ public class InGameGUI : MonoBehaviour
                 }
             }
         }
-        if(GlobalVar.globalVar.quitGame == trueVar)
+        if(GlobalVar.globalVar.quitGame == true)
         {
             GUI.color = Color.white;
-            if(GlobalVar.globalVar.gameIsRunning == trueVar)
+            if(GlobalVar.globalVar.gameIsRunning == true)
             {
                 // While the quit dialog shows, the game is held paused every frame; answering No
                 // unpauses it.
@@ -376,7 +375,7 @@ public class InGameGUI : MonoBehaviour
             }
         }
         // The rate prompt takes precedence over the countdown, since both use the same area.
-        if(GlobalVar.globalVar.showCountdown == trueVar && !(GlobalVar.globalVar.tryToRate))
+        if(GlobalVar.globalVar.showCountdown == true && !GlobalVar.globalVar.tryToRate)
         {
             customGuiStyle.fontSize = 100;
             GUI.color = Color.green;
@@ -384,7 +383,7 @@ public class InGameGUI : MonoBehaviour
             GUI.color = Color.white;
             GUI.Box(new Rect(countDownPos.x,countDownPos.y,countdownSize.x,countdownSize.y),GlobalVar.globalVar.guiCountDown,customGuiStyle);
         }
-        if(GlobalVar.globalVar.tryToRate == trueVar)
+        if(GlobalVar.globalVar.tryToRate == true)
         {
             GUI.color = Color.white;
             GUI.Box(new Rect(quitPos.x,quitPos.y,quitSize.x,quitSize.y),GlobalVar.globalVar.guiAskToRate,customGuiStyle);
@@ -409,8 +408,7 @@ public class InGameGUI : MonoBehaviour
     
     public virtual void PlayFX()
     {
-        bool trueVar = true;
-        if(GlobalVar.globalVar.playFX == trueVar && !(GlobalVar.globalVar.failedLevel) && !(playOnce) && GlobalVar.globalVar.doFireworks == trueVar)
+        if(GlobalVar.globalVar.playFX == true && !GlobalVar.globalVar.failedLevel && !playOnce && GlobalVar.globalVar.doFireworks == true)
         {
             Vector3 soundPos = transform.position;
             AudioSource.PlayClipAtPoint(this.clapSound,soundPos);
@@ -420,8 +418,7 @@ public class InGameGUI : MonoBehaviour
     
     public virtual void buttonTouch()
     {
-        bool trueVar = true;
-        if(GlobalVar.globalVar.playFX == trueVar)
+        if(GlobalVar.globalVar.playFX == true)
         {
             AudioSource.PlayClipAtPoint(GlobalVar.globalVar.buttonTouchSound,new Vector3(0,0,0));
         }

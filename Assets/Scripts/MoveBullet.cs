@@ -35,7 +35,6 @@ public class MoveBullet : MonoBehaviour
     
     public virtual void OnCollisionEnter(Collision col)
     {
-        bool trueVar = true;
         if(col.gameObject.name == "Snake" || col.gameObject.name == "Snail")
         {
             Vector3 snakePos = transform.position;
@@ -53,7 +52,7 @@ public class MoveBullet : MonoBehaviour
             Instantiate(GlobalVar.globalVar.itemList[0].itemSwapPrefab,pos,transform.rotation);
             GlobalVar.globalVar.gameScore += 1;
             GlobalVar.globalVar.coinsCollected += 1;
-            if(GlobalVar.globalVar.playFX == trueVar)
+            if(GlobalVar.globalVar.playFX == true)
             {
                 AudioSource.PlayClipAtPoint(this.boingSound,pos);
             }

@@ -36,10 +36,9 @@ public class MovePlatform : MonoBehaviour
     
     public virtual void Update()
     {
-        bool trueVar = true;
-        if(GlobalVar.globalVar.gameIsRunning == trueVar && !GlobalVar.globalVar.pauseGame)
+        if(GlobalVar.globalVar.gameIsRunning == true && !GlobalVar.globalVar.pauseGame)
         {
-            if(moveHoriz == trueVar)
+            if(moveHoriz == true)
             {
                 // The platform reverses when it passes either edge of the range around its start
                 // position; with the defaults it moves 0.1 units per frame between start-5 and
@@ -61,7 +60,7 @@ public class MovePlatform : MonoBehaviour
                 Vector3 _pos1 = pos1;
                 transform.position = _pos1;
             }
-            if(moveVert == trueVar)
+            if(moveVert == true)
             {
                 // As horizontally, the platform reverses past either edge of the range around its
                 // start position, between start-5 and start+5 with the defaults.
