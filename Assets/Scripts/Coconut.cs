@@ -13,8 +13,7 @@ public class Coconut : UnityEngine.MonoBehaviour
             transform.Rotate(0, 0, rotateSpeed);
             UnityEngine.Vector3 toPosition = transform.position;
             // At a 0.02 s fixed step, 0.05 per step is 2.5 units per second.
-            var tempX = toPosition.x - moveSpeed;
-            toPosition.x = tempX;
+            toPosition.x = toPosition.x - moveSpeed;
             transform.position = toPosition;
         }
     }

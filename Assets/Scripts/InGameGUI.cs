@@ -188,7 +188,7 @@ public class InGameGUI : MonoBehaviour
             // The game-over and level-complete screens share one timer, which nothing shown
             // resets, so later screens appear without the three-second wait.
             timer += Time.deltaTime;
-            if(!(timer < this.timerMax))
+            if(timer >= timerMax)
             {
                 GUI.color = Color.white;
                 customGuiStyle.fontSize = 40;
@@ -238,7 +238,7 @@ public class InGameGUI : MonoBehaviour
                 GlobalVar.globalVar.failedLevel = false;
             }
             timer += Time.deltaTime;
-            if(!(timer < this.timerMax))
+            if(timer >= timerMax)
             {
                 GUI.color = Color.white;
                 customGuiStyle.fontSize = 40;
@@ -248,11 +248,11 @@ public class InGameGUI : MonoBehaviour
                 GUI.Box(new Rect(gemPos.x,gemPos.y,gemSize.x,gemSize.y),GlobalVar.globalVar.guiGem,customGuiStyle);
                 // coinsCount and gemsCount step up by one per frame toward the collected totals,
                 // and the boxes below show them counting up.
-                if(!(coinsCount >= GlobalVar.globalVar.coinsCollected))
+                if(coinsCount < GlobalVar.globalVar.coinsCollected)
                 {
                     coinsCount += 1;
                 }
-                if(!(gemsCount >= GlobalVar.globalVar.gemsCollected))
+                if(gemsCount < GlobalVar.globalVar.gemsCollected)
                 {
                     gemsCount += 1;
                 }
@@ -279,7 +279,7 @@ public class InGameGUI : MonoBehaviour
                         AudioSource.PlayClipAtPoint(this.failedSound,soundPos);
                         playOnceFailed = true;
                     }
-                    if(!(GlobalVar.globalVar.miniTimer < 3))
+                    if(GlobalVar.globalVar.miniTimer >= 3)
                     {
                         GUI.Box(new Rect(failedPos.x,failedPos.y,failedSize.x,failedSize.y),GlobalVar.globalVar.guiFailed,customGuiStyle);
                     }
@@ -340,7 +340,7 @@ public class InGameGUI : MonoBehaviour
                     Application.LoadLevel("MainMenu");
                 }
                 // A score equal to the stored best also rewrites it and sets checkScore.
-                if(!(GlobalVar.globalVar.gameScore < GlobalVar.globalVar.levelsClass[GlobalVar.globalVar.gameLevel - 1].levelScore))
+                if(GlobalVar.globalVar.gameScore >= GlobalVar.globalVar.levelsClass[GlobalVar.globalVar.gameLevel - 1].levelScore)
                 {
                     GlobalVar.globalVar.checkScore = true;
                     GlobalVar.globalVar.levelsClass[GlobalVar.globalVar.gameLevel - 1].levelScore = GlobalVar.globalVar.gameScore;

@@ -19,7 +19,7 @@ public class MoveBullet : MonoBehaviour
     
     public virtual void Update()
     {
-        if(!(GlobalVar.globalVar.playFX))
+        if(!GlobalVar.globalVar.playFX)
         {
             stopAudio.enabled = false;
         }

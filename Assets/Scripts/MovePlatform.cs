@@ -43,41 +43,35 @@ public class MovePlatform : MonoBehaviour
                 // The platform reverses when it passes either edge of the range around its start
                 // position; with the defaults it moves 0.1 units per frame between start-5 and
                 // start+5.
-                if(!(transform.position.x >= horizStartPos + horizMin))
+                if(transform.position.x < horizStartPos + horizMin)
                 {
                     // Step size is per frame, not scaled by deltaTime, so speed follows frame
                     // rate.
-                    moveHorizDirect = 0 + moveHorizSpeed;
+                    moveHorizDirect = moveHorizSpeed;
                 }
-                if(!(transform.position.x <= horizStartPos + horizMax))
+                if(transform.position.x > horizStartPos + horizMax)
                 {
-                    moveHorizDirect = 0 - moveHorizSpeed;
+                    moveHorizDirect = -moveHorizSpeed;
                 }
-                float xx = transform.position.x + this.moveHorizDirect;
-                Vector3 pos1 = transform.position;
-                float _pos1x = xx;
-                pos1.x = _pos1x;
-                Vector3 _pos1 = pos1;
-                transform.position = _pos1;
+                Vector3 pos = transform.position;
+                pos.x = transform.position.x + moveHorizDirect;
+                transform.position = pos;
             }
             if(moveVert == true)
             {
                 // As horizontally, the platform reverses past either edge of the range around its
                 // start position, between start-5 and start+5 with the defaults.
-                if(!(transform.position.y >= vertStartPos + vertMin))
+                if(transform.position.y < vertStartPos + vertMin)
                 {
-                    moveVertDirect = 0 + moveVertSpeed;
+                    moveVertDirect = moveVertSpeed;
                 }
-                if(!(transform.position.y <= vertStartPos + vertMax))
+                if(transform.position.y > vertStartPos + vertMax)
                 {
-                    moveVertDirect = 0 - moveVertSpeed;
+                    moveVertDirect = -moveVertSpeed;
                 }
-                float yy = transform.position.y + this.moveVertDirect;
                 Vector3 pos = transform.position;
-                float _posy = yy;
-                pos.y = _posy;
-                Vector3 _pos = pos;
-                transform.position = _pos;
+                pos.y = transform.position.y + moveVertDirect;
+                transform.position = pos;
             }
         }
     }
