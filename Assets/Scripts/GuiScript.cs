@@ -79,8 +79,8 @@ public class GuiScript : MonoBehaviour {
 		
 		// Positions are authored for a 1280x800 layout and scaled per axis to the real screen,
 		// e.g. 1920x1080 gives x 1.5 and y 1.35, so aspect is not preserved.
-		scale.x = Screen.width/(float)originalWidth;
-	    scale.y = Screen.height/(float)originalHeight;	
+		scale.x = Screen.width/originalWidth;
+	    scale.y = Screen.height/originalHeight;	
 	    scale.z = 1;
 	    // The previous GUI matrix is kept so it can be restored at the end of OnGUI and no other
 	    // GUI code inherits this scale.
@@ -101,7 +101,7 @@ public class GuiScript : MonoBehaviour {
         if (GlobalVar.globalVar.showMainMenu == true)
 		{
 			
-			GUI.DrawTexture(new Rect(0,0,1280,800), guiMenuBackground);
+			GUI.DrawTexture(new Rect(0,0,originalWidth,originalHeight), guiMenuBackground);
 			
 			
 			/// NEW GAME BUTTON
@@ -168,7 +168,7 @@ public class GuiScript : MonoBehaviour {
 		if (GlobalVar.globalVar.showOptionsMenu == true)
 		{
 			///// OPTIONS BACKGROUND
-			GUI.DrawTexture(new Rect(0,0,1280,800), guiOptionsBack);
+			GUI.DrawTexture(new Rect(0,0,originalWidth,originalHeight), guiOptionsBack);
 			//	FX BUTTON
 			if(GlobalVar.globalVar.playFX == true && GUI.Button(new Rect(fxX.x,fxX.y,fxY.x,fxY.y), guiFxOffButton, customGuiStyle))
 			{
@@ -287,7 +287,7 @@ public class GuiScript : MonoBehaviour {
 		if (GlobalVar.globalVar.showLevelSelect == true)
 		{
 		
-			GUI.DrawTexture(new Rect(0,0,1280,800), guiLevelSelectBackground);
+			GUI.DrawTexture(new Rect(0,0,originalWidth,originalHeight), guiLevelSelectBackground);
 			/// SMALL SELECT BOX
 			for(int j=0; j<guiLevelsPerRow; j++)
 			{
@@ -401,7 +401,7 @@ public class GuiScript : MonoBehaviour {
 		if (GlobalVar.globalVar.showInfo == true)
 		{
 			/// background
-			GUI.DrawTexture(new Rect(0,0,1280,800), guiInfoBack);
+			GUI.DrawTexture(new Rect(0,0,originalWidth,originalHeight), guiInfoBack);
 			//### move infosprite 
 			if(infoSpriteX.y > -500)
 			{
@@ -414,7 +414,7 @@ public class GuiScript : MonoBehaviour {
 			}
 			
 			// The overlay is drawn after the sprite so it sits on top of the scrolling credits.
-			GUI.DrawTexture(new Rect(0,0,1280,800), guiInfoBackOverlay);
+			GUI.DrawTexture(new Rect(0,0,originalWidth,originalHeight), guiInfoBackOverlay);
 			// OK BUTTON
 			if(GUI.Button(new Rect(oKX.x, oKX.y, oKY.x, oKY.y), GlobalVar.globalVar.guiYesButton))
 			{

@@ -315,9 +315,8 @@ public class InGameGUI : MonoBehaviour
                     resetVariables();
                     Application.LoadLevel("Level" + GlobalVar.globalVar.gameLevel);
                 }
-                // Next only shows on a pass and below level 10, so it never loads a level beyond
-                // Level10.
-                if(!GlobalVar.globalVar.failedLevel && GlobalVar.globalVar.gameLevel < 10 && GUI.Button(new Rect(nextButtonPos.x,nextButtonPos.y,nextButtonSize.x,nextButtonSize.y),GlobalVar.globalVar.guiNextButton,customGuiStyle))
+                // Next only shows on a pass and below the last level, so it never loads one past it.
+                if(!GlobalVar.globalVar.failedLevel && GlobalVar.globalVar.gameLevel < GlobalVar.globalVar.numberOfLevels && GUI.Button(new Rect(nextButtonPos.x,nextButtonPos.y,nextButtonSize.x,nextButtonSize.y),GlobalVar.globalVar.guiNextButton,customGuiStyle))
                 {
                     buttonTouch();
                     if(GlobalVar.globalVar.gameLevel == 2 || GlobalVar.globalVar.gameLevel == 6 || GlobalVar.globalVar.gameLevel == 8 || GlobalVar.globalVar.gameLevel == 7 || GlobalVar.globalVar.gameLevel == 10)

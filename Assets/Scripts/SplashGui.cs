@@ -20,7 +20,7 @@ public class SplashGui : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		GUI.depth = 1;
 		
-		GUI.DrawTexture(new Rect(0, 0, 1280f, 800f), guiMenuBackground);
+		GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), guiMenuBackground);
 		// The saved matrix is restored so later OnGUI drawing is not scaled.
 		GUI.matrix = svMat;
 	}
