@@ -10,12 +10,12 @@ public class DropCoconut : UnityEngine.MonoBehaviour
 
         if (hitColliderName == "Player"){
             //instantiate a coconut
-            int newY;
+            int xOffset;
                 // An int Range with equal bounds returns that value, so the offset is always 17.
-                newY = UnityEngine.Random.Range(17, 17);
+                xOffset = UnityEngine.Random.Range(17, 17);
             UnityEngine.Vector3 coconutPosition;
                 coconutPosition = transform.position;
-                coconutPosition.x = coconutPosition.x + newY;
+                coconutPosition.x = coconutPosition.x + xOffset;
                 // Spawns 10 units up so the coconut falls in.
                 coconutPosition.y = coconutPosition.y + 10;
             UnityEngine.Object.Instantiate(GlobalVar.globalVar.coconutPrefab, coconutPosition, transform.rotation);
