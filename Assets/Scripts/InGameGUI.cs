@@ -166,10 +166,8 @@ public class InGameGUI : MonoBehaviour
                 GUI.Box(axe2,GlobalVar.globalVar.guiAxe);
                 GUI.Box(axe3,GlobalVar.globalVar.guiAxe);
             }
-            // The button test comes after the flag test, so only one pause button is drawn per
-            // frame, but pausing in the first block makes the second block see false... unless it
-            // already ran: here the unpause branch clears the flag before the pause branch reads
-            // it, so a single tap can flip it back. Order matters.
+            // The pause and resume buttons share one rectangle and the flag picks which one is
+            // drawn; a tap that resumes is taken by the resume button, so it does not pause again.
             if(GlobalVar.globalVar.pauseGame == true && GUI.Button(pauseButtonRect,GlobalVar.globalVar.guiPauseOffButton))
             {
                 buttonTouch();
